@@ -1,0 +1,23 @@
+using System.Net;
+using System.Net.Mail;
+
+namespace VelleMex
+{
+    public class YahooMailClient : SmtpClient
+    {
+        public YahooMailClient() : 
+            base("smtp.mail.example", 465)
+        {
+            Credentials = new YahooCredentials();
+        }
+    }
+
+
+    public class YahooCredentials : ICredentialsByHost
+    {
+        public NetworkCredential GetCredential(string host, int port, string authenticationType)
+        {
+            return new NetworkCredential("updater@mail.example", "<smtp-password>");
+        }
+    }
+}
