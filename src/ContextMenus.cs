@@ -59,7 +59,7 @@ namespace VelleMex
 			{
 				// RPA_PWD reads iPwdCall to decide what it does after the password: 1 opens
 				// settings, 4 starts a manual update. It must be set before the dialog is created.
-				RuntimeSettings.iPwdCall = 1;
+				AppSettings.iPwdCall = 1;
 				isPasswordLoader = true;
 				new RPA_PWD().ShowDialog();
 				isPasswordLoader = false;
@@ -70,7 +70,7 @@ namespace VelleMex
 		{
 			if (!isPasswordLoader)
 			{
-				RuntimeSettings.iPwdCall = 4;
+				AppSettings.iPwdCall = 4;
 				isPasswordLoader = true;
 				new RPA_PWD().ShowDialog();
 				isPasswordLoader = false;

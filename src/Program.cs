@@ -52,6 +52,8 @@ namespace VelleMex
 	            AppSettings.vrijemeFrom = (string)aKey.GetValue("dateTimePickerFrom", "06:00:00");
 	            AppSettings.vrijemeTo = (string)aKey.GetValue("dateTimePickerTo", "08:00:00");
 	            AppSettings.verifyOib = (string)aKey.GetValue("verifyOib", "");
+	            AppSettings.URLTxt = (string)aKey.GetValue("URLTxt", AppSettings.URLTxt);
+	            AppSettings.URLBin = (string)aKey.GetValue("URLBin", AppSettings.URLBin);
 				AppSettings.bProcessor = ((string)aKey.GetValue("bProcessor", "0")) == "1" ? true : false;
 				AppSettings.bHwKey = ((string)aKey.GetValue("bHwKey", "0")) == "1" ? true : false;
 				AppSettings.bDisk1 = ((string)aKey.GetValue("bDisk1", "0")) == "1" ? true : false;

@@ -17,13 +17,13 @@ namespace VelleMex
     /// <summary>
     /// Form that reads the server lists (lc, inst, down, upld, app) through one background worker
     /// and, on the App Upload tab, checks the source folder for an application that can be updated.
-    /// Only one request runs at a time, guarded by RuntimeSettings.bWorking.
+    /// Only one request runs at a time, guarded by AppSettings.bWorking.
     /// </summary>
     public class RPA_VERIFY : Form
     {
         /// <summary>
         /// Says which request the worker is running, so the shared completion handler knows which
-        /// finish step to call: 1 lc, 3 down, 5 upld, 7 app, 9 inst, 20 update check.
+        /// finish step to call: 1 lc, 3 down, 5 upld, 7 app, 9 inst, 20 update check, 21 upload steps.
         /// </summary>
         int iWorkWhat;
         /// <summary>
@@ -73,9 +73,9 @@ namespace VelleMex
             // the binary URL.
             f = new WebSettings();
             if (bData)
-                f.UriLnk = RuntimeSettings.URLTxt;
+                f.UriLnk = AppSettings.URLTxt;
             else
-                f.UriLnk = RuntimeSettings.URLBin;
+                f.UriLnk = AppSettings.URLBin;
             f.Succeeded = false;
             f.sRetMsg = "";
             f.sStrToReceive = "";
@@ -174,7 +174,7 @@ namespace VelleMex
             // steps can start a new request. They then set btnStartUpdate again after EnableAllBtn
             // has disabled it.
             EnableAllBtn(true);
-            RuntimeSettings.bWorking = false;
+            AppSettings.bWorking = false;
 
             if (iWorkWhat == 20)    // (1) Read Application Info
                 FinishedAndNextApp();
@@ -186,7 +186,7 @@ namespace VelleMex
         {
             // Rejects a second request while one is running, because f and iWorkWhat are shared by
             // all requests.
-            if (RuntimeSettings.bWorking)
+            if (AppSettings.bWorking)
             {
                 txtMessage.AppendText("Error - Process is working, plese wait.." + Environment.NewLine);
                 return;
@@ -195,7 +195,7 @@ namespace VelleMex
             txtMessage.Text = "";
             txtMessage.ReadOnly = false;
             txtMessage.Refresh();
-            RuntimeSettings.bWorking = true;
+            AppSettings.bWorking = true;
 
             FtpInit(false);
             f.sWebFile = "lc.txt";
@@ -240,7 +240,7 @@ namespace VelleMex
 
         private void btnReadInstallLog_Click(object sender, EventArgs e)
         {
-            if (RuntimeSettings.bWorking)
+            if (AppSettings.bWorking)
             {
                 txtMessage.AppendText("Error - Process is working, plese wait.." + Environment.NewLine);
                 return;
@@ -249,7 +249,7 @@ namespace VelleMex
             txtMessage.Text = "";
             txtMessage.ReadOnly = false;
             txtMessage.Refresh();
-            RuntimeSettings.bWorking = true;
+            AppSettings.bWorking = true;
 
             FtpInit(false);
             f.sWebFile = "inst.txt";
@@ -292,7 +292,7 @@ namespace VelleMex
 
         private void btnDown_Click(object sender, EventArgs e)
         {
-            if (RuntimeSettings.bWorking)
+            if (AppSettings.bWorking)
             {
                 txtMessage.AppendText("Error - Process is working, plese wait.." + Environment.NewLine);
                 return;
@@ -301,7 +301,7 @@ namespace VelleMex
             txtMessage.Text = "";
             txtMessage.ReadOnly = false;
             txtMessage.Refresh();
-            RuntimeSettings.bWorking = true;
+            AppSettings.bWorking = true;
 
             FtpInit(false);
             f.sWebFile = "down.txt";
@@ -342,7 +342,7 @@ namespace VelleMex
 
         private void btnUpload_Click(object sender, EventArgs e)
         {
-            if (RuntimeSettings.bWorking)
+            if (AppSettings.bWorking)
             {
                 txtMessage.AppendText("Error - Process is working, plese wait.." + Environment.NewLine);
                 return;
@@ -351,7 +351,7 @@ namespace VelleMex
             txtMessage.Text = "";
             txtMessage.ReadOnly = false;
             txtMessage.Refresh();
-            RuntimeSettings.bWorking = true;
+            AppSettings.bWorking = true;
 
             FtpInit(false);
             f.sWebFile = "upld.txt";
@@ -392,7 +392,7 @@ namespace VelleMex
 
         private void btnApp_Click(object sender, EventArgs e)
         {
-            if (RuntimeSettings.bWorking)
+            if (AppSettings.bWorking)
             {
                 txtMessage.AppendText("Error - Process is working, plese wait.." + Environment.NewLine);
                 return;
@@ -401,7 +401,7 @@ namespace VelleMex
             txtMessage.Text = "";
             txtMessage.ReadOnly = false;
             txtMessage.Refresh();
-            RuntimeSettings.bWorking = true;
+            AppSettings.bWorking = true;
 
             FtpInit(false);
             f.sWebFile = "app.txt";
@@ -442,7 +442,7 @@ namespace VelleMex
 
         private void CheckPossibleUpload()
         {
-            if (RuntimeSettings.bWorking)
+            if (AppSettings.bWorking)
             {
                 txtMessage.AppendText("Error - Process is working, plese wait.." + Environment.NewLine);
                 return;
@@ -453,7 +453,7 @@ namespace VelleMex
             // the check.
             txtMessage.ReadOnly = true;
             txtMessage.Refresh();
-            RuntimeSettings.bWorking = true;
+            AppSettings.bWorking = true;
 
             FtpInit(false);
             f.sWebFile = "app.txt";
@@ -489,8 +489,8 @@ namespace VelleMex
 
                     // Cleared before the loop. Each row overwrites these values, so when nothing
                     // matches they hold the last row checked, not empty strings.
-                    RuntimeSettings.UploadFullPath = "";
-                    RuntimeSettings.AppObject = "";
+                    AppSettings.UploadFullPath = "";
+                    AppSettings.AppObject = "";
 
                     string sVer;
                     bool bFind = false;
@@ -498,18 +498,18 @@ namespace VelleMex
                     {
                         // The row path is appended to the source path with no separator added, so
                         // the stored path must begin with one.
-                        RuntimeSettings.UploadFullPath = sSourcePath + row["Path"].ToString().Trim();
-                        RuntimeSettings.AppObject = row["AppName"].ToString().Trim();
+                        AppSettings.UploadFullPath = sSourcePath + row["Path"].ToString().Trim();
+                        AppSettings.AppObject = row["AppName"].ToString().Trim();
                         sVer = row["Version"].ToString().Trim();
 
-                        if (File.Exists(RuntimeSettings.UploadFullPath) == false)
+                        if (File.Exists(AppSettings.UploadFullPath) == false)
                             continue;
                         // Only rows with Version "-7" also need the file's ProductName to equal
                         // AppName. Other rows match on the file existing alone.
                         if (sVer == "-7")
                         {
-                            FileVersionInfo mySourceFileInfo = FileVersionInfo.GetVersionInfo(RuntimeSettings.UploadFullPath);
-                            if (RuntimeSettings.AppObject != mySourceFileInfo.ProductName.Trim())
+                            FileVersionInfo mySourceFileInfo = FileVersionInfo.GetVersionInfo(AppSettings.UploadFullPath);
+                            if (AppSettings.AppObject != mySourceFileInfo.ProductName.Trim())
                                 continue;
                         }
                         btnStartUpdate.Text = "Possible Update: " + row["AppName"].ToString();
@@ -520,9 +520,9 @@ namespace VelleMex
                     }
                     if (bFind)
                     {
-                        // The button stays disabled in both cases. Only its text tells the user
-                        // whether an update was found.
-                        btnStartUpdate.Enabled = false;
+                        // Enabled only when a row matches; its text tells the user which update
+                        // was found.
+                        btnStartUpdate.Enabled = true;
                         return;
                     }
                     else
@@ -553,6 +553,30 @@ namespace VelleMex
             }
         }
 
+        private void btnStartUpdate_Click(object sender, EventArgs e)
+        {
+            if (AppSettings.bWorking)
+            {
+                txtMessage.AppendText("Error - Process is working, plese wait.." + Environment.NewLine);
+                return;
+            }
+            strMsg = "";
+            txtMessage.Text = "";
+            txtMessage.Refresh();
+            AppSettings.bWorking = true;
+
+            FtpInit(false);
+            f.sWebFile = "upld.txt";
+            f.localFile = "";
+            f.sProcessName = "Download: upld.txt";
+            toolStripProgressBar1.Visible = true;
+
+            WebProgress1.RunWorkerAsync(f);
+            EnableAllBtn(false);
+            // Code 21 sends the Upload Info rows to FinishedAndNextInfoApp, which runs their steps.
+            iWorkWhat = 21;
+        }
+
         private void FinishedAndNextInfoApp()
         {
             if (f.Succeeded)
@@ -566,8 +590,8 @@ namespace VelleMex
                 //Init DataTable
                 dtInfo = UpdaterHelpers.CreateTableInfo();   // Create DataTable
                 // Keeps only the info rows for the application chosen by FinishedAndNextApp.
-                // RuntimeSettings.AppObject must therefore have been set by that check first.
-                if (UpdaterHelpers.PopulateInfo(f.sStrToReceive, dtInfo, RuntimeSettings.AppObject) > 0)
+                // AppSettings.AppObject must therefore have been set by that check first.
+                if (UpdaterHelpers.PopulateInfo(f.sStrToReceive, dtInfo, AppSettings.AppObject) > 0)
                 {
                     CreatePossibleUpload(dtInfo);
                     return;
@@ -622,7 +646,7 @@ namespace VelleMex
                         {
                             txtMessage.AppendText("Error - File production name -> " + sProductName + " <> " +
                                 mySourceFileInfo.ProductName.Trim() + Environment.NewLine);
-                            RuntimeSettings.bWorking = false; // enable form;
+                            AppSettings.bWorking = false; // enable form;
                             return;
                         }
                         else
@@ -644,7 +668,7 @@ namespace VelleMex
                         {
                             txtMessage.AppendText("Error - File not renamed -> " + sUrlS +
                                 " - " + strMsg + Environment.NewLine);
-                            RuntimeSettings.bWorking = false; // enable form;
+                            AppSettings.bWorking = false; // enable form;
                             return;
                         }
                     }
@@ -661,7 +685,7 @@ namespace VelleMex
                         {
                             txtMessage.AppendText("Error - Zip File -> " + sFilePart +
                                 " - " + strMsg + Environment.NewLine);
-                            RuntimeSettings.bWorking = false; // enable form;
+                            AppSettings.bWorking = false; // enable form;
                             return;
                         }
                     }
@@ -675,7 +699,7 @@ namespace VelleMex
                         {
                             txtMessage.AppendText("Error - Zip File -> " + sFilePart +
                                 " - " + strMsg + Environment.NewLine);
-                            RuntimeSettings.bWorking = false; // enable form;
+                            AppSettings.bWorking = false; // enable form;
                             return;
                         }
                     }
@@ -787,6 +811,7 @@ namespace VelleMex
             this.btnStartUpdate.TabIndex = 228;
             this.btnStartUpdate.Text = "No update possible";
             this.btnStartUpdate.UseVisualStyleBackColor = false;
+            this.btnStartUpdate.Click += new System.EventHandler(this.btnStartUpdate_Click);
             // 
             // btnBrowse
             // 

@@ -200,16 +200,16 @@ namespace VelleMex
                     if (sText.Length == 10) {
                         char cChar = (Char)keyChar;
                         if (UpdaterHelpers.VerifyOIB(sText + cChar)) {
-                            RuntimeSettings.tmpMsg = "Verifikacija broja je OK";
+                            AppSettings.tmpMsg = "Verifikacija broja je OK";
                             return true;
                         }
                         else {
-                            RuntimeSettings.tmpMsg = "OIB nije ispravno unesen";
+                            AppSettings.tmpMsg = "OIB nije ispravno unesen";
                             return false;
                         }
                     }
                     else {
-                        RuntimeSettings.tmpMsg = "OIB ima maksimalno 11 brojeva";
+                        AppSettings.tmpMsg = "OIB ima maksimalno 11 brojeva";
                         return false;
                     }
                 }
@@ -259,7 +259,7 @@ namespace VelleMex
             string sLcInfo;
             sLcInfo = "";
 
-            bRes = valnelia.webdata.ReadWebFileToString(RuntimeSettings.URLBin, "lc.txt", out sMsg, out sLcInfo);
+            bRes = valnelia.webdata.ReadWebFileToString(AppSettings.URLBin, "lc.txt", out sMsg, out sLcInfo);
             if (bRes && sLcInfo.Length > 26) {
                 if (PopulateLc(sLcInfo, dtLc, sOib) > 0) {
                     bRes = true;
@@ -322,51 +322,51 @@ namespace VelleMex
         }
         public static bool PXml(string sXml, string sValueBeg, string sValueEnd, string sGroupBeg, string sGroupEnd, int iMod) {
             if (iMod == -1 || iMod == 0) {
-                Xmxml.bInit = false;
-                Xmxml.iBeg = 0;
-                Xmxml.iEnd = 0;
-                Xmxml.iCursor = 0;
-                Xmxml.sMid = "";
-                Xmxml.sMsg = "";
+                XmlScanState.bInit = false;
+                XmlScanState.beginIndex = 0;
+                XmlScanState.iEnd = 0;
+                XmlScanState.iCursor = 0;
+                XmlScanState.sMid = "";
+                XmlScanState.sMsg = "";
                 if (iMod == 0) {
-                    Xmxml.iEnd = 999999;
+                    XmlScanState.iEnd = 999999;
                 }
             }
             if (iMod == -1) {
-                Xmxml.bInit = true;
+                XmlScanState.bInit = true;
                 if (string.IsNullOrEmpty(sGroupBeg.Trim()) || string.IsNullOrEmpty(sGroupEnd.Trim())) {
-                    Xmxml.sMsg = "Error group params ?";
+                    XmlScanState.sMsg = "Error group params ?";
                     return false;
                 }
-                Xmxml.iBeg = sXml.IndexOf(sGroupBeg, 0);
-                if (Xmxml.iBeg < 0) {
-                    Xmxml.sMsg = "Error begin group value not found ?";
+                XmlScanState.beginIndex = sXml.IndexOf(sGroupBeg, 0);
+                if (XmlScanState.beginIndex < 0) {
+                    XmlScanState.sMsg = "Error begin group value not found ?";
                     return false;
                 }
-                Xmxml.iCursor = Xmxml.iBeg + sGroupBeg.Length;
-                Xmxml.iEnd = sXml.IndexOf(sGroupEnd, Xmxml.iCursor);
-                if (Xmxml.iEnd < 0) {
-                    Xmxml.sMsg = "Error end group value not found ?";
+                XmlScanState.iCursor = XmlScanState.beginIndex + sGroupBeg.Length;
+                XmlScanState.iEnd = sXml.IndexOf(sGroupEnd, XmlScanState.iCursor);
+                if (XmlScanState.iEnd < 0) {
+                    XmlScanState.sMsg = "Error end group value not found ?";
                     return false;
                 }
             }
             if (string.IsNullOrEmpty(sValueBeg.Trim()) || string.IsNullOrEmpty(sValueEnd.Trim())) {
-                Xmxml.sMsg = "Error search params ?";
+                XmlScanState.sMsg = "Error search params ?";
                 return false;
             }
-            Xmxml.iBeg = sXml.IndexOf(sValueBeg, Xmxml.iCursor);
-            if (Xmxml.iBeg < 0) {
-                Xmxml.sMsg = "Error begin search params not found ?";
+            XmlScanState.beginIndex = sXml.IndexOf(sValueBeg, XmlScanState.iCursor);
+            if (XmlScanState.beginIndex < 0) {
+                XmlScanState.sMsg = "Error begin search params not found ?";
                 return false;
             }
-            Xmxml.iCursor = Xmxml.iBeg + sValueBeg.Length;
-            Xmxml.iEnd = sXml.IndexOf(sValueEnd, Xmxml.iCursor);
-            if (Xmxml.iEnd < 0) {
-                Xmxml.sMsg = "Error search end params not found ?";
+            XmlScanState.iCursor = XmlScanState.beginIndex + sValueBeg.Length;
+            XmlScanState.iEnd = sXml.IndexOf(sValueEnd, XmlScanState.iCursor);
+            if (XmlScanState.iEnd < 0) {
+                XmlScanState.sMsg = "Error search end params not found ?";
                 return false;
             }
-            Xmxml.sMid = sXml.Substring(Xmxml.iCursor, Xmxml.iEnd - Xmxml.iCursor);
-            Xmxml.iCursor = Xmxml.iEnd + sValueEnd.Length;
+            XmlScanState.sMid = sXml.Substring(XmlScanState.iCursor, XmlScanState.iEnd - XmlScanState.iCursor);
+            XmlScanState.iCursor = XmlScanState.iEnd + sValueEnd.Length;
             return true;
         }
         public static bool DeleteFile(string sFilePath, string sMessage) {
@@ -591,17 +591,17 @@ namespace VelleMex
             Application.Exit();
         }
         public static void TrcLogUpdate(string sLogPrefix, string sLogString) {
-            if (RuntimeSettings.bDisk1 == false && sLogPrefix.StartsWith("#")) {
+            if (AppSettings.bDisk1 == false && sLogPrefix.StartsWith("#")) {
                 return;
             }
 
-            if (RuntimeSettings.bDisk2 == false && sLogPrefix.StartsWith("##")) {
+            if (AppSettings.bDisk2 == false && sLogPrefix.StartsWith("##")) {
                 return;
             }
             string sDate = string.Format("{0:s}", DateTime.Now);
             string sHoo = string.Format("{0:yyyyMM}Updater", DateTime.Now);
             using (StreamWriter sw = File.AppendText(
-            string.Format(RuntimeSettings.sStartupPath + "RPA{0}.log", sHoo))) {
+            string.Format(AppSettings.sStartupPath + "RPA{0}.log", sHoo))) {
                 sw.WriteLine("{0} {1} {2}", sLogPrefix, sDate, sLogString);
                 sw.Flush();
                 sw.Close();
@@ -795,7 +795,7 @@ namespace VelleMex
                     if (Array[j] == "URL") {
                         dr2["URL"] = Array[j + 1];
                         if (dr2["URL"].ToString().Equals("dflt")) {
-                            dr2["URL"] = RuntimeSettings.URLTxt;
+                            dr2["URL"] = AppSettings.URLTxt;
                         }
                     }
                     if (Array[j] == "destPart") {
@@ -850,22 +850,22 @@ namespace VelleMex
             UpdaterHelpers.CheckIsStringInteger(Period, 5, 1400, "30", out sTmp);
             UpdaterHelpers.ConvertStringToTime(TimeBeg, 6, out sTimBeg);
             UpdaterHelpers.ConvertStringToTime(TimeEnd, 8, out sTimEnd);
-            if (string.Compare(sTimBeg, TimeEnd) <= 0) {
+            if (string.Compare(sTimEnd, sTimBeg) <= 0) {
                 sTimBeg = "06:00:00";
                 sTimEnd = "08:00:00";
             }
 
-            RuntimeSettings.verifyOib = Oib;
-            RuntimeSettings.vrijemeFrom = sTimBeg;
-            RuntimeSettings.vrijemeTo = sTimEnd;
-            RuntimeSettings.iAutoUpit = Convert.ToInt32(sTmp) * 60000;
+            AppSettings.verifyOib = Oib;
+            AppSettings.vrijemeFrom = sTimBeg;
+            AppSettings.vrijemeTo = sTimEnd;
+            AppSettings.iAutoUpit = Convert.ToInt32(sTmp) * 60000;
             RegistryKey regLM = Registry.CurrentUser.CreateSubKey("SOFTWARE\\RIPOSHR\\RPA-UPDATER\\VER.02");
             if (regLM != null) {
                 regLM.SetValue("AutomatskiUpit", sTmp);
-                regLM.SetValue("dateTimePickerFrom", RuntimeSettings.vrijemeFrom);
-                regLM.SetValue("dateTimePickerTo", RuntimeSettings.vrijemeTo);
+                regLM.SetValue("dateTimePickerFrom", AppSettings.vrijemeFrom);
+                regLM.SetValue("dateTimePickerTo", AppSettings.vrijemeTo);
                 if (bSaveOib) {
-                    regLM.SetValue("verifyOib", RuntimeSettings.verifyOib);
+                    regLM.SetValue("verifyOib", AppSettings.verifyOib);
                 }
                 regLM.Close();
             }
@@ -880,8 +880,8 @@ namespace VelleMex
             DataTable dtLc = UpdaterHelpers.CreateTableLc();
             if (UpdaterHelpers.CheckOibVerify(sOib, dtLc, out sTmp)) {
                 foreach (DataRow dr in dtLc.Rows) {
-                    RuntimeSettings.verifyFirma = dr["Firma"].ToString().Trim();
-                    RuntimeSettings.verifyCommand = dr["Note"].ToString().Trim();
+                    AppSettings.verifyFirma = dr["Firma"].ToString().Trim();
+                    AppSettings.verifyCommand = dr["Note"].ToString().Trim();
                     UpdaterHelpers.SaveNewParams(true, sOib, dr["TimeBeg"].ToString(), dr["TimeEnd"].ToString(), dr["Period"].ToString(), out sTmp);
                     break;
                 }
@@ -994,15 +994,15 @@ namespace VelleMex
         }
 
         public static void CheckRPAUpdate() {
-            if (RuntimeSettings.verifyCommand.Length == 0 || RuntimeSettings.verifyCommand[0] =='D') {
+            if (AppSettings.verifyCommand.Length == 0 || AppSettings.verifyCommand[0] =='D') {
                 return;
             }
 
-            if (RuntimeSettings.bWorking) {
+            if (AppSettings.bWorking) {
                 return;
             }
-            RuntimeSettings.bWorking = true;
-            if (RuntimeSettings.verifyOib.Length < 11) {
+            AppSettings.bWorking = true;
+            if (AppSettings.verifyOib.Length < 11) {
                 UpdaterHelpers.TrcLogUpdate("OIB firme nije poznat..", "");
                 return;
             }
@@ -1012,10 +1012,10 @@ namespace VelleMex
             DataTable dtLocInfo = UpdaterHelpers.CreateTableApp();
             DataTable dtRemInfo = UpdaterHelpers.CreateTableApp();
 
-            sFileName = RuntimeSettings.sStartupPath + "updinfo.zip";
+            sFileName = AppSettings.sStartupPath + "updinfo.zip";
             string remoteInfo = "";
             string sMsg1 = "";
-            if (valnelia.webdata.ReadWebFileToString(RuntimeSettings.URLBin, "app.txt", out sMsg1, out remoteInfo) && remoteInfo.Length > 26) {
+            if (valnelia.webdata.ReadWebFileToString(AppSettings.URLBin, "app.txt", out sMsg1, out remoteInfo) && remoteInfo.Length > 26) {
                 if (UpdaterHelpers.PopulateApp(remoteInfo, dtLocIn, "0") > 0) {
                     foreach (DataRow dr in dtLocIn.Rows) {
                         sObjectName = dr["AppName"].ToString().Trim();
@@ -1114,14 +1114,14 @@ namespace VelleMex
                     }
                 }
             }
-            RuntimeSettings.bWorking = false;
+            AppSettings.bWorking = false;
         }
 
         public static bool UpdateApp(string appName) {
             bool b = false;
             string outMsg = "";
             string remoteInfo = "";
-            b = valnelia.webdata.ReadWebFileToString(RuntimeSettings.URLBin, "down.txt", out outMsg, out remoteInfo);
+            b = valnelia.webdata.ReadWebFileToString(AppSettings.URLBin, "down.txt", out outMsg, out remoteInfo);
             if (b && remoteInfo.Length > 26) {
                 DataTable dtDown = UpdaterHelpers.CreateTableInfo();
                 if (PopulateInfo(remoteInfo, dtDown, appName) > 0) {
@@ -1181,7 +1181,7 @@ namespace VelleMex
                         sProces = Path.GetFileName(sDestP);
                         string sFilePath = Path.GetDirectoryName(sDestP) + @"\";
 
-                        if (valnelia.webdata.downloadFromWeb(RuntimeSettings.URLTxt, sProces, sFilePath) == false || !File.Exists(sDestP)) {
+                        if (valnelia.webdata.downloadFromWeb(AppSettings.URLTxt, sProces, sFilePath) == false || !File.Exists(sDestP)) {
                             UpdaterHelpers.TrcLogUpdate("Error - Download version file.. -> ", sDestP);
                             return false;
                         }
@@ -1339,7 +1339,7 @@ namespace VelleMex
         public static void SaveLocalSchInfo() {
             string sOneSch;
             StringBuilder sb = new StringBuilder();
-            string sFilePath = RuntimeSettings.sStartupPath + "schinfo.zip";
+            string sFilePath = AppSettings.sStartupPath + "schinfo.zip";
             string strMsg;
             if (UpdaterHelpers.TryToDelete(sFilePath, out strMsg) == false) {
                 UpdaterHelpers.TrcLogUpdate("Error - Delete zip info file: " + sFilePath + " - ", strMsg);
@@ -1455,7 +1455,7 @@ namespace VelleMex
             DateTime dt;
             string[] arrStr;
             int iTL;
-            string sFileInfo = ZipClass.UnZipFileToString(RuntimeSettings.sStartupPath + "schinfo.zip"
+            string sFileInfo = ZipClass.UnZipFileToString(AppSettings.sStartupPath + "schinfo.zip"
                 , "sch.ini", out strMsg);
             using (StringReader sr = new StringReader(sFileInfo)) {
                 sOneSch = string.Empty;
@@ -1814,14 +1814,14 @@ namespace VelleMex
 
                 if (dr["Begin"] != System.DBNull.Value) {
                     DateTime dt1 = (DateTime)dr["Begin"];
-                    if (dt1 < dT) {
+                    if (dt1 > dT) {
                         sRes = "Disabled by Begin data time..";
                     }
                 }
 
                 if (dr["Expire"] != System.DBNull.Value) {
                     DateTime dt1 = (DateTime)dr["Expire"];
-                    if (dt1 > dT) {
+                    if (dt1 < dT) {
                         sRes = "Disabled by begin Expire time..";
                     }
                 }

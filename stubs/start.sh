@@ -1,0 +1,21 @@
+#!/usr/bin/env bash
+# Starts VelleMex here: the update server's stand-in on FOLDER, the registry pointed at it, the
+# working folders the code names under run/, and VelleMex.exe under Mono with the Windows stand-ins.
+# Usage: bash stubs/start.sh FOLDER [PORT]
+set -e
+top=$(cd "$(dirname "$0")/.." && pwd)
+folder=$(cd "$1" && pwd)
+port=${2:-8765}
+bin=$top/src/bin/Release/net48
+[ -f "$bin/VelleMex.exe" ] || dotnet build "$top/src" -c Release > /dev/null
+gcc -shared -fPIC -o "$top/stubs/libuser32.so" "$top/stubs/win32.c" -ldl
+cp "$top/stubs/libuser32.so" "$bin/"
+run=$top/run
+mkdir -p "$run/c:/1XSERVIS/Manager/Updater" "$run/c:/ZENTEMEX/Manager/Updater/DownLd"
+[ -e "$run/C:" ] || ln -s c: "$run/C:"
+python3 "$top/stubs/update_server.py" "$port" "$folder" &
+trap "kill $!" EXIT
+csharp -e "var k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(\"SOFTWARE\\\\RIPOSHR\\\\RPA-UPDATER\\\\VER.02\");
+  k.SetValue(\"URLBin\", \"http://127.0.0.1:$port/BinLog/\"); k.SetValue(\"URLTxt\", \"http://127.0.0.1:$port/VelleMex/\"); k.Close();"
+cd "$run"
+MONO_IOMAP=all LD_PRELOAD="$top/stubs/libuser32.so" PATH="$top/stubs:$PATH" mono "$bin/VelleMex.exe"
