@@ -7,9 +7,12 @@ top=$(cd "$(dirname "$0")/.." && pwd)
 folder=$(cd "$1" && pwd)
 port=${2:-8765}
 bin=$top/src/bin/Release/net48
-[ -f "$bin/VelleMex.exe" ] || dotnet build "$top/src" -c Release > /dev/null
+dotnet build "$top/src" -c Release > /dev/null
 gcc -shared -fPIC -o "$top/stubs/libuser32.so" "$top/stubs/win32.c" -ldl
-cp "$top/stubs/libuser32.so" "$bin/"
+cmp -s "$top/stubs/libuser32.so" "$bin/libuser32.so" || cp "$top/stubs/libuser32.so" "$bin/"
+# Mono names another Mono process after its binary: a copy named VelleMex lets the single-instance
+# check in Program.Main find a running VelleMex.
+[ -x "$bin/VelleMex" ] || cp "$(readlink -f "$(command -v mono)")" "$bin/VelleMex"
 run=$top/run
 mkdir -p "$run/c:/1XSERVIS/Manager/Updater" "$run/c:/ZENTEMEX/Manager/Updater/DownLd"
 [ -e "$run/C:" ] || ln -s c: "$run/C:"
@@ -18,4 +21,4 @@ trap "kill $!" EXIT
 csharp -e "var k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(\"SOFTWARE\\\\RIPOSHR\\\\RPA-UPDATER\\\\VER.02\");
   k.SetValue(\"URLBin\", \"http://127.0.0.1:$port/BinLog/\"); k.SetValue(\"URLTxt\", \"http://127.0.0.1:$port/VelleMex/\"); k.Close();"
 cd "$run"
-MONO_IOMAP=all LD_PRELOAD="$top/stubs/libuser32.so" PATH="$top/stubs:$PATH" mono "$bin/VelleMex.exe"
+MONO_IOMAP=all LD_PRELOAD="$top/stubs/libuser32.so" PATH="$top/stubs:$PATH" "$bin/VelleMex" "$bin/VelleMex.exe"

@@ -93,6 +93,40 @@ namespace VelleMex.Tests
             return true;
         }
 
+        // An installed application (App) with an older local record than app.txt on the server, and
+        // down.txt steps that put the server's copy in its place.
+        public const string AppPath = @"c:\tst\App\app.exe";
+        public static void ServeUpdate()
+        {
+            string sMsg;
+            Write(AppPath, "old");
+            ZipClass.CreateFromString("0; App; " + AppPath + "; 1; 2020-01-01", "upd.ini", AppSettings.sStartupPath + "updinfo.zip", "", out sMsg);
+            Serve(@"BinLog/app.txt", "0;App;" + AppPath + ";1;2021-06-01\r\n");
+            Serve(@"BinLog/down.txt", Step("RenameArh", AppPath, "-") + Step("Download", AppPath, "-"));
+            Serve(@"VelleMex/app.exe", "new");
+        }
+
+        // One row of down.txt / upld.txt for App.
+        public static string Step(string sCommand, string sDest, string sSour)
+        {
+            return "|wayApp|1|dVer|1|sObject|App|URL|dflt|destPart|" + sDest + "|procToEnd|App|sourPart|" + sSour + "|command|" + sCommand + "|\r\n";
+        }
+
+        // VelleMex.exe started as stubs/start.sh starts it, in the run folder.
+        public static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelleMex.exe");
+        public static Process StartExe()
+        {
+            Directory.CreateDirectory(Path.Combine(Top, "run"));
+            string sMono = Exe.Replace(".exe", "");     // mono named as start.sh names it
+            if (!File.Exists(sMono))
+                File.Copy(Process.GetCurrentProcess().MainModule.FileName, sMono);
+            ProcessStartInfo psi = new ProcessStartInfo(sMono, "\"" + Exe + "\"");
+            psi.UseShellExecute = false;
+            psi.WorkingDirectory = Path.Combine(Top, "run");
+            psi.EnvironmentVariables["PATH"] = Path.Combine(Top, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH");
+            return Process.Start(psi);
+        }
+
         public static T Ctl<T>(Form f, string sName) where T : Control
         {
             return (T)f.Controls.Find(sName, true)[0];
