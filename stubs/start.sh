@@ -17,8 +17,13 @@ run=$top/run
 mkdir -p "$run/c:/1XSERVIS/Manager/Updater" "$run/c:/ZENTEMEX/Manager/Updater/DownLd"
 [ -e "$run/C:" ] || ln -s c: "$run/C:"
 python3 "$top/stubs/update_server.py" "$port" "$folder" &
-trap "kill $!" EXIT
+server=$!
+trap "kill $server" EXIT
 csharp -e "var k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(\"SOFTWARE\\\\RIPOSHR\\\\RPA-UPDATER\\\\VER.02\");
   k.SetValue(\"URLBin\", \"http://127.0.0.1:$port/BinLog/\"); k.SetValue(\"URLTxt\", \"http://127.0.0.1:$port/VelleMex/\"); k.Close();"
 cd "$run"
-MONO_IOMAP=all LD_PRELOAD="$top/stubs/libuser32.so" PATH="$top/stubs:$PATH" "$bin/VelleMex" "$bin/VelleMex.exe"
+VELLEMEX_SERVER=$server MONO_IOMAP=all LD_PRELOAD="$top/stubs/libuser32.so" PATH="$top/stubs:$PATH" \
+    "$bin/VelleMex" "$bin/VelleMex.exe" || true
+# Restart Updater hands this environment on to the VelleMex that stubs/cmd.exe starts: the server
+# stays up while a process that holds VELLEMEX_SERVER runs.
+while grep -qsxz "VELLEMEX_SERVER=$server" /proc/[0-9]*/environ; do sleep 1; done

@@ -55,7 +55,8 @@ namespace VelleMex.Tests
             {
                 server = Process.Start(new ProcessStartInfo("python3",
                     "\"" + Path.Combine(Top, "stubs", "update_server.py") + "\" " + Port + " \"" + Served + "\"") { UseShellExecute = false });
-                AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Kill();
+                // xunit runs the tests in an AppDomain of its own and unloads it when the run ends.
+                AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
                 Until(() => { try { new TcpClient("127.0.0.1", Port).Close(); return true; } catch (SocketException) { return false; } }, 10000);
             }
             AppSettings.URLBin = "http://127.0.0.1:" + Port + "/BinLog/";
