@@ -74,17 +74,17 @@ namespace VelleMex
 
                         if (bytesSize == 0)
                         {
-                            args.downloaded = length;
+                            args.downloaded = (int)totalDownloadedByte;
                             args.total = length;
                             if (bytesDownloaded != null)
                                 bytesDownloaded(args);
 
                             msg = string.Format("Transferred {0} / {1}", GetFileSize(length), GetFileSize(length));
-                            worker.ReportProgress((int)((decimal)length / (decimal)length * 100), msg);
+                            worker.ReportProgress(100, msg);
                             break;
                         }
                         tmpstream.Write(buf, 0, bytesSize);
-                        args.downloaded = bytesSize;
+                        args.downloaded = (int)(totalDownloadedByte + bytesSize);
                         args.total = length;
                         if (bytesDownloaded != null)
                             bytesDownloaded(args);
@@ -92,7 +92,7 @@ namespace VelleMex
 
                         totalDownloadedByte += bytesSize;
                         msg = string.Format("Transferred {0} / {1}", GetFileSize(totalDownloadedByte), GetFileSize(length));
-                        worker.ReportProgress((int)((decimal)totalDownloadedByte / ((decimal)length) * 100), msg);
+                        worker.ReportProgress(length > 0 ? (int)((decimal)totalDownloadedByte / ((decimal)length) * 100) : 0, msg);
                     }
                     //
                     // Copy downloaded data to result
@@ -138,17 +138,17 @@ namespace VelleMex
 
                     if (bytesSize == 0)
                     {
-                        args.downloaded = length;
+                        args.downloaded = (int)totalDownloadedByte;
                         args.total = length;
                         if (bytesDownloaded != null)
                             bytesDownloaded(args);
 
                         msg = string.Format("Transferred {0} / {1}", GetFileSize(length), GetFileSize(length));
-                        worker.ReportProgress((int)((decimal)length / (decimal)length * 100), msg);
+                        worker.ReportProgress(100, msg);
                         break;
                     }
                     tmpstream.Write(buf, 0, bytesSize);
-                    args.downloaded = bytesSize;
+                    args.downloaded = (int)(totalDownloadedByte + bytesSize);
                     args.total = length;
                     if (bytesDownloaded != null)
                         bytesDownloaded(args);
@@ -156,7 +156,7 @@ namespace VelleMex
 
                     totalDownloadedByte += bytesSize;
                     msg = string.Format("Transferred {0} / {1}", GetFileSize(totalDownloadedByte), GetFileSize(length));
-                    worker.ReportProgress((int)((decimal)totalDownloadedByte / ((decimal)length) * 100), msg);
+                    worker.ReportProgress(length > 0 ? (int)((decimal)totalDownloadedByte / ((decimal)length) * 100) : 0, msg);
                 }
                 //
                 // Copy downloaded data to result
@@ -165,10 +165,10 @@ namespace VelleMex
                 stream.Close();
                 tmpstream.Close();
 
-                FileStream fs = new FileStream(ws.TargetFolder + ws.sWebFile, System.IO.FileMode.Create);
-
-                fs.Write(newBytes, 0, newBytes.Length);
-                fs.Close();
+                using (FileStream fs = new FileStream(ws.TargetFolder + ws.sWebFile, System.IO.FileMode.Create))
+                {
+                    fs.Write(newBytes, 0, newBytes.Length);
+                }
             }
             catch (Exception swequ)
             {

@@ -43,6 +43,34 @@ namespace VelleMex.Tests
             Assert.True(ZipClass.UnzipFile(sZip, sDest, out sMsg));
             Assert.Equal("old", File.ReadAllText(@"c:\tst\_a.txt"));
             Assert.Equal("new", File.ReadAllText(sDest));
+
+            // A name that the zip doesn't hold is an error, not a success.
+            Assert.False(ZipClass.UnzipFile(sZip, @"c:\tst\b.txt", out sMsg));
+            Assert.False(File.Exists(@"c:\tst\b.txt"));
+
+            // A damaged entry fails the extraction, and the file moved aside comes back.
+            string sBad = AppSettings.sStartupPath + "bad.zip";
+            ZipClass.ZipAddOneFile(sDest, sBad, "", true, out sMsg);
+            byte[] b = File.ReadAllBytes(sBad);
+            b[30 + b[26] + b[28]] = 0x07;       // first deflate block of the entry: an invalid block type
+            File.WriteAllBytes(sBad, b);
+            File.Delete(@"c:\tst\_a.txt");
+            File.WriteAllText(sDest, "old");
+            File.SetLastWriteTime(sDest, new DateTime(2020, 1, 1));
+            Assert.False(ZipClass.UnzipFile(sBad, sDest, out sMsg));
+            Assert.Equal("old", File.ReadAllText(sDest));
+        }
+
+        [Fact]
+        public void ZipFromFolderKeepsSubfolders()
+        {
+            string sMsg;
+            string sZip = AppSettings.sStartupPath + "d.zip";
+            Stand.Write(@"c:\src\a\x.txt", "1");
+            Stand.Write(@"c:\src\b\x.txt", "2");
+            Assert.True(ZipClass.CreateFromDirectory(@"c:\src", sZip, "", out sMsg));
+            Assert.Equal("1", ZipClass.UnZipFileToString(sZip, "a/x.txt", out sMsg));
+            Assert.Equal("2", ZipClass.UnZipFileToString(sZip, "b/x.txt", out sMsg));
         }
 
         [Fact]

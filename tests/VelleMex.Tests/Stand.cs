@@ -29,7 +29,7 @@ namespace VelleMex.Tests
             return s;
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Text;
 using System.Linq;
 using System.Windows.Forms;
 using VelleMex;
@@ -45,6 +47,23 @@ namespace VelleMex.Tests
 
             Press("tabLicenceInfo", "btnLc");
             Assert.Contains("Error - Download data..", Message());
+
+            // The same list from a server that sends no length (chunked).
+            HttpListener l = new HttpListener();
+            int iPort = Stand.FreePort();
+            l.Prefixes.Add("http://127.0.0.1:" + iPort + "/");
+            l.Start();
+            l.BeginGetContext(ar => {
+                HttpListenerResponse r = l.EndGetContext(ar).Response;
+                r.SendChunked = true;
+                byte[] b = Encoding.UTF8.GetBytes(sApp);
+                r.OutputStream.Write(b, 0, b.Length);
+                r.Close();
+            }, null);
+            AppSettings.URLBin = "http://127.0.0.1:" + iPort + "/";
+            Press("tabAppInfo", "btnApp");
+            l.Close();
+            Assert.Equal(sApp, Message());
             f.Close();
         }
 
