@@ -10,6 +10,8 @@ namespace VelleMex
         public static string PwdConfig = "";               //  
         public static string PwdInstall = "";               //  
         public static string PwdUpdate = "";               //  
+        public static string MailUser = "";               // Mail account (registry MailUser)
+        public static string MailPwd = "";               // Mail password (registry MailPwd, encoded)
         public static string sMessage = "";                          // 
 
         public static string sStartupPath = @"c:\1XSERVIS\Manager\Updater\"; // ( >= v.2)

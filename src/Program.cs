@@ -52,6 +52,8 @@ namespace VelleMex
 	            AppSettings.vrijemeFrom = (string)aKey.GetValue("dateTimePickerFrom", "06:00:00");
 	            AppSettings.vrijemeTo = (string)aKey.GetValue("dateTimePickerTo", "08:00:00");
 	            AppSettings.verifyOib = (string)aKey.GetValue("verifyOib", "");
+	            AppSettings.MailUser = (string)aKey.GetValue("MailUser", "updater@mail.example");
+	            AppSettings.MailPwd = UpdaterHelpers.DecodeFom((string)aKey.GetValue("MailPwd", ""));
 	            AppSettings.URLTxt = (string)aKey.GetValue("URLTxt", AppSettings.URLTxt);
 	            AppSettings.URLBin = (string)aKey.GetValue("URLBin", AppSettings.URLBin);
 				AppSettings.bProcessor = ((string)aKey.GetValue("bProcessor", "0")) == "1" ? true : false;

@@ -13,7 +13,7 @@ namespace VelleMex
         }
         public static void KeyUp(Keys key)
         {
-            keybd_event((byte)key, 0, 127, 0);
+            keybd_event((byte)key, 0, 2, 0);      // KEYEVENTF_KEYUP
         }
     } 
 }

@@ -6,8 +6,9 @@ namespace VelleMex
     public class YahooMailClient : SmtpClient
     {
         public YahooMailClient() : 
-            base("smtp.mail.example", 465)
+            base("smtp.mail.example", 587)
         {
+            EnableSsl = true;
             Credentials = new YahooCredentials();
         }
     }
@@ -17,7 +18,7 @@ namespace VelleMex
     {
         public NetworkCredential GetCredential(string host, int port, string authenticationType)
         {
-            return new NetworkCredential("updater@mail.example", "<smtp-password>");
+            return new NetworkCredential(AppSettings.MailUser, AppSettings.MailPwd);
         }
     }
 }
