@@ -29,8 +29,8 @@ namespace VelleMex
         
         public static int iAutoUpit = 900000;       // 15 minuta
 
-        public static string URLTxt = "http://updates.example/VelleMex/";
-        public static string URLBin = "http://updates.example/BinLog/";
+        public static string URLTxt = "https://updates.example/VelleMex/";
+        public static string URLBin = "https://updates.example/BinLog/";
         public static string UploadFullPath = "";
         public static string AppObject = "";        // Objekt u kojem se aplikacija updatea (GL/API/AT) iz 2xServis.exe.Config
 

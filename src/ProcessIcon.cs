@@ -247,10 +247,12 @@ namespace VelleMex
 
         //================================================================================================
         /// <summary>
-        /// Disposes of the NotifyIcon object.
+        /// Disposes of the NotifyIcon object and stops both timers.
         /// </summary>
         public void Dispose()
         {
+            if (ttim != null) ttim.Dispose();
+            if (tdel != null) tdel.Dispose();
             ni.Dispose();
         }
 

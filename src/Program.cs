@@ -42,9 +42,6 @@ namespace VelleMex
 	            if (AppSettings.EncodedPwdUpdate.Length > 0) {
 	                AppSettings.PwdUpdate = UpdaterHelpers.DecodeFom(AppSettings.EncodedPwdUpdate);
 	            }
-	            if (AppSettings.PwdConfig.Length == 0) AppSettings.PwdConfig = "demo";		// default password
-	            if (AppSettings.PwdInstall.Length == 0) AppSettings.PwdInstall = "demo";		// default password
-	            if (AppSettings.PwdUpdate.Length == 0) AppSettings.PwdUpdate = "demo";		// default password
 	        
 				AppSettings.disableTimeOut = (string)aKey.GetValue("disableTimeout", "0");
 				AppSettings.iTimeOut = (int)(UpdaterHelpers.RoundDec((string)aKey.GetValue("VrijemeTimeout", "4,00"), 2) * 1000);
@@ -64,6 +61,9 @@ namespace VelleMex
 	            aKey.Close();		
 
             }
+            if (AppSettings.PwdConfig.Length == 0) AppSettings.PwdConfig = "demo";		// default password
+            if (AppSettings.PwdInstall.Length == 0) AppSettings.PwdInstall = "demo";		// default password
+            if (AppSettings.PwdUpdate.Length == 0) AppSettings.PwdUpdate = "demo";		// default password
 
 
 
@@ -87,7 +87,8 @@ namespace VelleMex
                 try {
 	                Application.Run();
 	            } 
-	            catch {
+	            catch (Exception e) {
+	                UpdaterHelpers.TrcLogUpdate("Error - App stopped by exception..", e.Message);
 	            }
             }
          }

@@ -509,7 +509,7 @@ namespace VelleMex
                         if (sVer == "-7")
                         {
                             FileVersionInfo mySourceFileInfo = FileVersionInfo.GetVersionInfo(AppSettings.UploadFullPath);
-                            if (AppSettings.AppObject != mySourceFileInfo.ProductName.Trim())
+                            if (AppSettings.AppObject != (mySourceFileInfo.ProductName ?? "").Trim())
                                 continue;
                         }
                         btnStartUpdate.Text = "Possible Update: " + row["AppName"].ToString();
@@ -551,6 +551,7 @@ namespace VelleMex
                 // added.
                 CheckPossibleUpload();
             }
+            MyDirFolder.Dispose();
         }
 
         private void btnStartUpdate_Click(object sender, EventArgs e)
@@ -642,16 +643,16 @@ namespace VelleMex
                         // Reads the version info of the source-folder file, built the same way as
                         // UploadFullPath: the source path plus sourPart.
                         FileVersionInfo mySourceFileInfo = FileVersionInfo.GetVersionInfo(sSourcePath + row["sourPart"].ToString());
-                        if (sProductName != mySourceFileInfo.ProductName.Trim())
+                        if (sProductName != (mySourceFileInfo.ProductName ?? "").Trim())
                         {
                             txtMessage.AppendText("Error - File production name -> " + sProductName + " <> " +
-                                mySourceFileInfo.ProductName.Trim() + Environment.NewLine);
+                                (mySourceFileInfo.ProductName ?? "").Trim() + Environment.NewLine);
                             AppSettings.bWorking = false; // enable form;
                             return;
                         }
                         else
                             txtMessage.AppendText("File production name ok -> " + sProductName + " == " +
-                                mySourceFileInfo.ProductName.Trim() + Environment.NewLine);
+                                (mySourceFileInfo.ProductName ?? "").Trim() + Environment.NewLine);
                     }
                     // Skipped without error when the target file does not exist, for example on a
                     // first install.

@@ -369,7 +369,7 @@ namespace VelleMex
             XmlScanState.iCursor = XmlScanState.iEnd + sValueEnd.Length;
             return true;
         }
-        public static bool DeleteFile(string sFilePath, string sMessage) {
+        public static bool DeleteFile(string sFilePath, out string sMessage) {
             sMessage = "";
             if (File.Exists(sFilePath)) {
                 try {
@@ -904,8 +904,8 @@ namespace VelleMex
         public static bool FolderPermissionsDown(string sFullFolderPath) {
             DirectorySecurity ds = Directory.GetAccessControl(sFullFolderPath);
 
-            SecurityIdentifier everyoneSid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-            ds.AddAccessRule(new FileSystemAccessRule(everyoneSid, FileSystemRights.FullControl,
+            SecurityIdentifier userSid = WindowsIdentity.GetCurrent().User;
+            ds.AddAccessRule(new FileSystemAccessRule(userSid, FileSystemRights.FullControl,
                     InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit,
                     PropagationFlags.None, AccessControlType.Allow));
             try {
@@ -1004,6 +1004,7 @@ namespace VelleMex
             AppSettings.bWorking = true;
             if (AppSettings.verifyOib.Length < 11) {
                 UpdaterHelpers.TrcLogUpdate("OIB firme nije poznat..", "");
+                AppSettings.bWorking = false;
                 return;
             }
             string sTmp, strVer, sObjectName, sMsg, sFileName, sInfo;
@@ -1024,7 +1025,7 @@ namespace VelleMex
                         if (File.Exists(sTmp)) {
                             if (strVer == "-7") {
                                 FileVersionInfo fvi = System.Diagnostics.FileVersionInfo.GetVersionInfo(sTmp);
-                                if (sObjectName != fvi.ProductName.Trim()) {
+                                if (sObjectName != (fvi.ProductName ?? "").Trim()) {
                                     continue;
                                 }
                             }
@@ -1040,15 +1041,18 @@ namespace VelleMex
                 }
                 else {
                     UpdaterHelpers.TrcLogUpdate("Error - app creation app DataTable..", "");
+                    AppSettings.bWorking = false;
                     return;
                 }
             }
             else {
                 UpdaterHelpers.TrcLogUpdate("Error - app Download data..", "");
+                AppSettings.bWorking = false;
                 return;
             }
 
             if (dtLocInfo.Rows.Count == 0) {
+                AppSettings.bWorking = false;
                 return;
             }
 
@@ -1059,15 +1063,18 @@ namespace VelleMex
             remoteInfo = ZipClass.UnZipFileToString(sFileName, "upd.ini", out sMsg);
             if (remoteInfo.Length == 0) {
                 UpdaterHelpers.TrcLogUpdate("Error - local file upd.ini unZip for..", "");
+                AppSettings.bWorking = false;
                 return;
             }
 
             if (UpdaterHelpers.PopulateApp(remoteInfo, dtRemInfo, "0") > 0) {
                 if (dtRemInfo.Rows.Count == 0) {
+                    AppSettings.bWorking = false;
                     return;
                 }
             }
             else {
+                AppSettings.bWorking = false;
                 return;
             }
 
@@ -1079,8 +1086,8 @@ namespace VelleMex
                     if (sObjectName == dr3["AppName"].ToString().Trim()) {
                         bFound = true;
                         if (sInfo != dr3["DateVersion"].ToString().Trim()) {
-                            dr3["DateVersion"] = dr2["DateVersion"];
                             if (UpdateApp(sObjectName)) {
+                                dr3["DateVersion"] = dr2["DateVersion"];
                                 if (File.Exists(sFileName)) {
                                     TryToDelete(sFileName, out sMsg);
                                 }
@@ -1101,8 +1108,8 @@ namespace VelleMex
                     dr12["Path"] = dr2["Path"];
                     dr12["Version"] = dr2["Version"];
                     dr12["DateVersion"] = dr2["DateVersion"];
-                    dtRemInfo.Rows.Add(dr12);
                     if (UpdateApp(sObjectName)) {
+                        dtRemInfo.Rows.Add(dr12);
                         if (File.Exists(sFileName)) {
                             TryToDelete(sFileName, out sMsg);
                         }
@@ -1160,7 +1167,7 @@ namespace VelleMex
                     }
 
                     FileVersionInfo fvi = System.Diagnostics.FileVersionInfo.GetVersionInfo(sSourP);
-                    if (sP1 != fvi.ProductName.Trim()) {
+                    if (sP1 != (fvi.ProductName ?? "").Trim()) {
                         UpdaterHelpers.TrcLogUpdate("Error - Checking Production Name not passed..", sP1);
                         return false;
                     }
@@ -1639,7 +1646,6 @@ namespace VelleMex
             dr["StartedW"] = System.DBNull.Value; ;
             dr["Attemp"] = System.DBNull.Value;
             dr["RepeatW"] = "";
-            dr["FailsW"] = "";
 
             sTmp = "";
             string sParams = dr["Params"].ToString();
@@ -1708,7 +1714,7 @@ namespace VelleMex
                          + ", " + sModul + " -> " + sTmp);
                 }
                 int iFails = 0;
-                if (!int.TryParse(dr["Fails"].ToString(), out iFails)) {
+                if (!int.TryParse(dr["FailsW"].ToString(), out iFails)) {
                     iFails = 0;
                 }
                 iFails++;
@@ -1719,6 +1725,7 @@ namespace VelleMex
             }
             else {
                 dr["StartedW"] = DateTime.Now;
+                dr["FailsW"] = "";
                 int iRepeat = 0;
                 if (!int.TryParse(dr["RepeatW"].ToString(), out iRepeat)) {
                     iRepeat = 0;

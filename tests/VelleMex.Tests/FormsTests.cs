@@ -68,6 +68,11 @@ namespace VelleMex.Tests
         public void ManualUpdateReplacesTheAppOnlyBehindTheLicenceCommand()
         {
             Stand.ServeUpdate();
+            // Bad comes first and has no steps in down.txt, so its update fails; its record stays.
+            string sMsg;
+            Stand.Write(@"c:\tst\Bad\bad.exe", "old");
+            ZipClass.CreateFromString("0; Bad; c:\\tst\\Bad\\bad.exe; 1; 2020-01-01\r\n0; App; " + Stand.AppPath + "; 1; 2020-01-01", "upd.ini", AppSettings.sStartupPath + "updinfo.zip", "", out sMsg);
+            Stand.Serve(@"BinLog/app.txt", "0;Bad;c:\\tst\\Bad\\bad.exe;1;2021-06-01\r\n0;App;" + Stand.AppPath + ";1;2021-06-01\r\n");
             RPA_UPDATE f = new RPA_UPDATE();
             f.Show();
             Button start = Stand.Ctl<Button>(f, "buttonStart");
@@ -81,7 +86,8 @@ namespace VelleMex.Tests
             start.PerformClick();
             Assert.Equal("new", File.ReadAllText(Stand.AppPath));
             Assert.Equal("old", File.ReadAllText(Directory.GetFiles(@"c:\tst\App", "app*.exe.bkp").Single()));
-            Assert.Contains("2021-06-01", info.Text);
+            Assert.Contains("App; " + Stand.AppPath + "; 1; 2021-06-01", info.Text);
+            Assert.Contains("Bad; c:\\tst\\Bad\\bad.exe; 1; 2020-01-01", info.Text);
             Assert.False(AppSettings.bWorking);
             f.Close();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using VelleMex;
 using Xunit;
 
@@ -40,16 +39,16 @@ namespace VelleMex.Tests
             ZipClass.CreateFromString(Item("1", Time(-0.001), "", "", "", sMark) + "\r\n"
                 + Item("2", Time(-0.001), "", Time(1), Time(-1), sMark) + "\r\n"
                 + Item("3", Time(-0.001), "", Time(-0.0005), "", sMark) + "\r\n"
-                + Item("4", "", DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59", "", "", sMark) + "\r\n",
+                + Item("4", "", DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59", "", "", sMark) + "\r\n"
+                + Item("5", Time(-0.001), "", "", "", "") + "\r\n",      // no program "mark" to start: fails
                 "sch.ini", AppSettings.sStartupPath + "schinfo.zip", "", out sMsg);
             ScheduleTables.ScheduleTable = UpdaterHelpers.strToDataTableB("Work=S,Description=S,Modul=S,Params=S,Access=S,FullPath=S,Privileges=S,OneTime=D,Daily=D,Weekly=S,Monthly=S,Repeat=S,Stop=S,Expire=D,Fails=S,Instance=b,Status=b,VrijemeOd=D,VrijemeDo=D,Finished=D,Id=S,StartedW=D,RepeatW=S,FailsW=S,Begin=D,Attemp=D");
-            Assert.Equal(4, UpdaterHelpers.ReadScheduleData());
+            Assert.Equal(5, UpdaterHelpers.ReadScheduleData());
 
             ProcessIcon pi = new ProcessIcon();
             pi.Display();
-            pi.CheckDeleteFor(null, null);
-            foreach (string sTimer in new[] { "tdel", "ttim" })
-                ((System.Timers.Timer)typeof(ProcessIcon).GetField(sTimer, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pi)).Stop();
+            // An item that fails to start is stopped by its fail limit, and the tick ends.
+            Assert.True(System.Threading.Tasks.Task.Run(() => pi.CheckDeleteFor(null, null)).Wait(20000));
             pi.Dispose();
 
             Func<string[]> finished = () => ZipClass.UnZipFileToString(AppSettings.sStartupPath + "schinfo.zip", "sch.ini", out sMsg)
@@ -83,6 +82,11 @@ namespace VelleMex.Tests
             Assert.Equal("new", File.ReadAllText(Stand.AppPath));
             Assert.False(AppSettings.bWorking);
             pi.Dispose();
+
+            // A check that stops early, here for a missing company id, leaves the flag clear.
+            AppSettings.verifyOib = "";
+            UpdaterHelpers.CheckRPAUpdate();
+            Assert.False(AppSettings.bWorking);
         }
     }
 }
