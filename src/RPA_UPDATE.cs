@@ -14,7 +14,6 @@ namespace VelleMex
         {
             string sMsg;
             UpdaterHelpers.CheckRPAUpdate();
-            AppSettings.bWorking = false;
 
             // Local record of the installed versions
             string sInfo = ZipClass.UnZipFileToString(AppSettings.sStartupPath + "updinfo.zip", "upd.ini", out sMsg);
