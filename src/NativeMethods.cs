@@ -1,12 +1,4 @@
-using System.Security.AccessControl;
-using System.Security.Principal;
-using System.Data.OleDb;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using System.Net.Mail;
-using System.Security.Cryptography;
-using System.ServiceProcess;
 
 
 namespace VelleMex

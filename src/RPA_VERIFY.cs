@@ -5,10 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Timers;
 using System.Windows.Forms;
-using System.Web;
-using System.Net.Sockets;
 using System.Diagnostics;
 
 
