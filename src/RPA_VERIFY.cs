@@ -610,22 +610,22 @@ namespace VelleMex
         {
             string sSourcePath = txtSourcePath.Text;
             string sFilePart;
-            string sTemp;
-            string sUrlS;
+            string sCommand;
+            string sNewName;
             string sProductName;
 
             foreach (DataRow row in dtInfo.Rows)
             {
                 // Resets the values for each row, so a value never carries over from the previous
                 // row.
-                sProductName = sUrlS = sTemp = sFilePart = "";
+                sProductName = sNewName = sCommand = sFilePart = "";
 
                 sFilePart = row["destPart"].ToString();
-                sTemp = row["command"].ToString();
+                sCommand = row["command"].ToString();
                 // Rows with wayApp "-1" are skipped entirely, including any BreakWork in them.
                 if (row["wayApp"].ToString() != "-1")
                 {
-                    if (sTemp == "BreakWork")
+                    if (sCommand == "BreakWork")
                     {
                         txtMessage.AppendText("Break process by params " + Environment.NewLine);
                         // Stops the run at this row. Unlike the failure paths below, it leaves
@@ -634,7 +634,7 @@ namespace VelleMex
                     }
 
                     //Verify product name
-                    if (sTemp == "CheckProductionName")
+                    if (sCommand == "CheckProductionName")
                     {
                         sProductName = row["sObject"].ToString().Trim();
                         // Reads the version info of the source-folder file, built the same way as
@@ -653,18 +653,18 @@ namespace VelleMex
                     }
                     // Skipped without error when the target file does not exist, for example on a
                     // first install.
-                    if (sTemp == "RenameArh"
+                    if (sCommand == "RenameArh"
                         && File.Exists(sFilePart))
                     {
-                        sUrlS = UpdaterHelpers.sRenameArhFor(sFilePart);
+                        sNewName = UpdaterHelpers.sRenameArhFor(sFilePart);
                         strMsg = "";
                         // The third argument is true. The new name comes from sRenameArhFor, the
                         // same naming used for the backup zips.
-                        if (UpdaterHelpers.FileRename(sFilePart, sUrlS, true, out strMsg) == true)
-                            txtMessage.AppendText("File renamed ok -> " + sUrlS + Environment.NewLine);
+                        if (UpdaterHelpers.FileRename(sFilePart, sNewName, true, out strMsg) == true)
+                            txtMessage.AppendText("File renamed ok -> " + sNewName + Environment.NewLine);
                         else
                         {
-                            txtMessage.AppendText("Error - File not renamed -> " + sUrlS +
+                            txtMessage.AppendText("Error - File not renamed -> " + sNewName +
                                 " - " + strMsg + Environment.NewLine);
                             AppSettings.bWorking = false; // enable form;
                             return;
@@ -672,7 +672,7 @@ namespace VelleMex
                     }
                     // "Zip" takes the file from the source folder (the source path plus sourPart).
                     // "ZipL" below uses sourPart as a full local path.
-                    if (sTemp == "Zip")
+                    if (sCommand == "Zip")
                     {
                         // Adds the file to the archive named by destPart, passing "" and true to
                         // ZipAddOneFile. On failure, strMsg holds the reason shown in the message.
@@ -688,7 +688,7 @@ namespace VelleMex
                         }
                     }
 
-                    if (sTemp == "ZipL")
+                    if (sCommand == "ZipL")
                     {
                         if (ZipClass.ZipAddOneFile(row["sourPart"].ToString(), sFilePart,
                              "", true, out strMsg) == true)

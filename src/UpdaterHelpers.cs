@@ -554,11 +554,11 @@ namespace VelleMex
             }
             return true;
         }
-        public static int IfProcesExisByName(string sourPart, bool bKill, out string sMsg) {
+        public static int IfProcesExisByName(string sProcessName, bool bKill, out string sMsg) {
             sMsg = "";
             try {
-                System.Diagnostics.Process[] procects = System.Diagnostics.Process.GetProcessesByName(sourPart);
-                foreach (System.Diagnostics.Process p in procects) {
+                System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(sProcessName);
+                foreach (System.Diagnostics.Process p in processes) {
                     if (bKill) {
                         p.Kill();
                     }
@@ -599,9 +599,9 @@ namespace VelleMex
                 return;
             }
             string sDate = string.Format("{0:s}", DateTime.Now);
-            string sHoo = string.Format("{0:yyyyMM}Updater", DateTime.Now);
+            string sLogName = string.Format("{0:yyyyMM}Updater", DateTime.Now);
             using (StreamWriter sw = File.AppendText(
-            string.Format(AppSettings.sStartupPath + "RPA{0}.log", sHoo))) {
+            string.Format(AppSettings.sStartupPath + "RPA{0}.log", sLogName))) {
                 sw.WriteLine("{0} {1} {2}", sLogPrefix, sDate, sLogString);
                 sw.Flush();
                 sw.Close();
@@ -738,12 +738,12 @@ namespace VelleMex
             }
             return dtAppInfo.Rows.Count;
         }
-        public static bool UpdateBkpInfoTextFile(DataTable infoList_, DataRow dr, string sMsg) {
+        public static bool UpdateBkpInfoTextFile(DataTable infoList, DataRow dr, string sMsg) {
             bool b = true;
             bool bNew = false;
-            int iTl = infoList_.Rows.Count;
+            int iTl = infoList.Rows.Count;
             for (int i = 0; i < iTl; i++) {
-                DataRow dr1 = infoList_.Rows[i];
+                DataRow dr1 = infoList.Rows[i];
                 if (dr["procToEnd"].ToString() == dr1["procToEnd"].ToString()) {
                     dr1["wayApp"] = dr["wayApp"];
                     dr1["dVer"] = dr["dVer"];
@@ -758,7 +758,7 @@ namespace VelleMex
             }
 
             if (bNew == false) {
-                DataRow dr2 = infoList_.NewRow();
+                DataRow dr2 = infoList.NewRow();
                 dr2["wayApp"] = dr["wayApp"];
                 dr2["dVer"] = dr["dVer"];
                 dr2["sObject"] = dr["sObject"];
@@ -767,7 +767,7 @@ namespace VelleMex
                 dr2["procToEnd"] = dr["procToEnd"];
                 dr2["sourPart"] = dr["sourPart"];
                 dr2["command"] = dr["command"];
-                infoList_.Rows.Add(dr2);
+                infoList.Rows.Add(dr2);
             }
             return b;
         }
@@ -1145,9 +1145,9 @@ namespace VelleMex
         }
 
         public static bool InstallUpdate(DataTable dtDown) {
-            string sCommand, sWayApp, sP1, sProces, strMsg, sDestP, sSourP;
+            string sCommand, sWayApp, sProductName, sFileName, strMsg, sDestP, sSourP;
             foreach (DataRow dr in dtDown.Rows) {
-                sP1 = sProces = sDestP = sSourP = sWayApp = sCommand = "";
+                sProductName = sFileName = sDestP = sSourP = sWayApp = sCommand = "";
                 sCommand = dr["command"].ToString();
                 sWayApp = dr["wayApp"].ToString();
                 sDestP = dr["destPart"].ToString();
@@ -1160,24 +1160,24 @@ namespace VelleMex
                 }
 
                 if (sCommand == "CheckProductionName") {
-                    sP1 = dr["sObject"].ToString().Trim();
+                    sProductName = dr["sObject"].ToString().Trim();
                     sSourP = dr["sourPart"].ToString();
                     if (!File.Exists(sSourP)) {
                         continue;
                     }
 
                     FileVersionInfo fvi = System.Diagnostics.FileVersionInfo.GetVersionInfo(sSourP);
-                    if (sP1 != (fvi.ProductName ?? "").Trim()) {
-                        UpdaterHelpers.TrcLogUpdate("Error - Checking Production Name not passed..", sP1);
+                    if (sProductName != (fvi.ProductName ?? "").Trim()) {
+                        UpdaterHelpers.TrcLogUpdate("Error - Checking Production Name not passed..", sProductName);
                         return false;
                     }
                 }
 
                 if (sCommand == "RenameArh") {
                     if (File.Exists(sDestP)) {
-                        sProces = UpdaterHelpers.sRenameArhFor(sDestP);
-                        if (UpdaterHelpers.FileRename(sDestP, sProces, true, out strMsg) == false) {
-                            UpdaterHelpers.TrcLogUpdate("Error - File not renamed ->", sProces);
+                        sFileName = UpdaterHelpers.sRenameArhFor(sDestP);
+                        if (UpdaterHelpers.FileRename(sDestP, sFileName, true, out strMsg) == false) {
+                            UpdaterHelpers.TrcLogUpdate("Error - File not renamed ->", sFileName);
                             return false;
                         }
                     }
@@ -1185,10 +1185,10 @@ namespace VelleMex
 
                 if (sCommand == "Download") {
                     if (!File.Exists(sDestP)) {
-                        sProces = Path.GetFileName(sDestP);
+                        sFileName = Path.GetFileName(sDestP);
                         string sFilePath = Path.GetDirectoryName(sDestP) + @"\";
 
-                        if (valnelia.webdata.downloadFromWeb(AppSettings.URLTxt, sProces, sFilePath) == false || !File.Exists(sDestP)) {
+                        if (valnelia.webdata.downloadFromWeb(AppSettings.URLTxt, sFileName, sFilePath) == false || !File.Exists(sDestP)) {
                             UpdaterHelpers.TrcLogUpdate("Error - Download version file.. -> ", sDestP);
                             return false;
                         }
@@ -1702,8 +1702,8 @@ namespace VelleMex
                 sTmp = "Error Win32Exception Process finished with  error: "
                     + wx.Message.ToString() + ", Error Code:" + wx.NativeErrorCode.ToString();
             }
-            catch (Exception e6) {
-                sTmp = "Error Process Exception finished with error: " + e6.Message.ToString();
+            catch (Exception ex) {
+                sTmp = "Error Process Exception finished with error: " + ex.Message.ToString();
             }
 
             if (sTmp.StartsWith("Error")) {

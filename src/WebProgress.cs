@@ -105,10 +105,10 @@ namespace VelleMex
                     ws.sStrToReceive = retStr;
 
                 }
-                catch (Exception swequ)
+                catch (Exception ex)
                 {
                     ws.Succeeded = false;
-                    ws.sRetMsg = "Error: " + swequ.Message;
+                    ws.sRetMsg = "Error: " + ex.Message;
                     ws.sStrToReceive = "";
                 }
                 return;
@@ -170,10 +170,10 @@ namespace VelleMex
                     fs.Write(newBytes, 0, newBytes.Length);
                 }
             }
-            catch (Exception swequ)
+            catch (Exception ex)
             {
                 ws.Succeeded = false;
-                ws.sRetMsg = "Error: " + swequ.Message;
+                ws.sRetMsg = "Error: " + ex.Message;
             }
             return;
         }
