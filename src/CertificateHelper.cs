@@ -73,9 +73,8 @@ namespace VelleMex
                 {
                     certifikat = new X509Certificate2(certifikatDatoteka, zaporka);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    string pp = e.Message;
                     throw;
                 }
             }

@@ -124,12 +124,12 @@ namespace VelleMex
                     
 
                 } else {
-                    dTickDateTime = DateTime.Now.AddMilliseconds((double)iTime);
+                    dTickDateTime = DateTime.Now.AddMilliseconds(iTime);
                     iTime = iTickTime;
                     UpdaterHelpers.TrcLogUpdate("#3 Trace-Schedule - (iTime > iTickTime): ", "Id=" + sIdSchedule + ", iTime=" + iTime.ToString() + ", dTickDateTime=" + dTickDateTime.ToString()
                                      + ", tspa=" + tspa.TotalMilliseconds + ", iTickTime=" + iTickTime.ToString());
                 }
-                tdel.Interval = (int)iTime;
+                tdel.Interval = iTime;
             }
             tdel.Start();
 

@@ -92,14 +92,12 @@ namespace VelleMex
 
                     base64EncodeString = GetMd5Hash(MD5.Create(), encryptedBytes);        // Convert digital signature from byte array to string
                 }
-                catch (CryptographicException e)
+                catch (CryptographicException)
                 {
-                    string pp = e.Message;      // Test 
                     return "";
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string pp = ex.Message;     // Test
                     return "";
                 }
 

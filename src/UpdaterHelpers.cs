@@ -548,7 +548,7 @@ namespace VelleMex
                     strMsg = "Folder is created ok -> " + sFolderName;
                 }
                 catch (Exception e) {
-                    strMsg = "Error folder not created -> " + e.Message.ToString();
+                    strMsg = "Error folder not created -> " + e.Message;
                     return false;
                 }
             }
@@ -978,16 +978,13 @@ namespace VelleMex
             }
 
             if (sAtr == "R") {
-                var iRes = File.GetAttributes(fullPath);
                 File.SetAttributes(fullPath, FileAttributes.ReadOnly);
             }
             else
                 if (sAtr == "H") {
-                var iRes = File.GetAttributes(fullPath);
                 File.SetAttributes(fullPath, FileAttributes.Hidden);
             }
             else {
-                var iRes = File.GetAttributes(fullPath);
                 File.SetAttributes(fullPath, FileAttributes.Normal);
             }
             Thread.Sleep(50);
@@ -1643,7 +1640,7 @@ namespace VelleMex
                 return false;
             }
             dr["Finished"] = System.DBNull.Value;
-            dr["StartedW"] = System.DBNull.Value; ;
+            dr["StartedW"] = System.DBNull.Value;
             dr["Attemp"] = System.DBNull.Value;
             dr["RepeatW"] = "";
 
@@ -1670,7 +1667,6 @@ namespace VelleMex
             string sPriv = dr["Privileges"].ToString();
             dr["Attemp"] = dt;
             try {
-                var process = new Process();
                 var psi = new ProcessStartInfo();
                 psi.UseShellExecute = true;
                 if (sPriv.StartsWith("Hid")) {
@@ -1700,10 +1696,10 @@ namespace VelleMex
             }
             catch (System.ComponentModel.Win32Exception wx) {
                 sTmp = "Error Win32Exception Process finished with  error: "
-                    + wx.Message.ToString() + ", Error Code:" + wx.NativeErrorCode.ToString();
+                    + wx.Message + ", Error Code:" + wx.NativeErrorCode.ToString();
             }
             catch (Exception ex) {
-                sTmp = "Error Process Exception finished with error: " + ex.Message.ToString();
+                sTmp = "Error Process Exception finished with error: " + ex.Message;
             }
 
             if (sTmp.StartsWith("Error")) {

@@ -49,7 +49,6 @@ namespace VelleMex
             ws.sRetMsg = "";
             if (ws.localFile.Length == 0)
             {
-                string retStr = "";
                 try
                 {
                     byte[] newBytes = new byte[0];
@@ -57,9 +56,8 @@ namespace VelleMex
                     Stream stream = response.GetResponseStream();
                     byte[] buf = new byte[1024];
                     int length = (int)response.ContentLength;
-                    int downPoz = 0;
                     ByteArgs args = new ByteArgs();
-                    args.downloaded = downPoz;
+                    args.downloaded = 0;
                     args.total = length;
                     if (bytesDownloaded != null)
                         bytesDownloaded(args);
@@ -101,8 +99,7 @@ namespace VelleMex
                     stream.Close();
                     tmpstream.Close();
 
-                    retStr = System.Text.Encoding.UTF8.GetString(newBytes);
-                    ws.sStrToReceive = retStr;
+                    ws.sStrToReceive = System.Text.Encoding.UTF8.GetString(newBytes);
 
                 }
                 catch (Exception ex)
@@ -121,9 +118,8 @@ namespace VelleMex
                 Stream stream = response.GetResponseStream();
                 byte[] buf = new byte[1024];
                 int length = (int)response.ContentLength;
-                int downPoz = 0;
                 ByteArgs args = new ByteArgs();
-                args.downloaded = downPoz;
+                args.downloaded = 0;
                 args.total = length;
                 if (bytesDownloaded != null)
                     bytesDownloaded(args);
