@@ -640,16 +640,17 @@ namespace VelleMex
                         // Reads the version info of the source-folder file, built the same way as
                         // UploadFullPath: the source path plus sourPart.
                         FileVersionInfo mySourceFileInfo = FileVersionInfo.GetVersionInfo(sSourcePath + row["sourPart"].ToString());
-                        if (sProductName != (mySourceFileInfo.ProductName ?? "").Trim())
+                        string sFileProduct = (mySourceFileInfo.ProductName ?? "").Trim();
+                        if (sProductName != sFileProduct)
                         {
                             txtMessage.AppendText("Error - File production name -> " + sProductName + " <> " +
-                                (mySourceFileInfo.ProductName ?? "").Trim() + Environment.NewLine);
+                                sFileProduct + Environment.NewLine);
                             AppSettings.bWorking = false; // enable form;
                             return;
                         }
                         else
                             txtMessage.AppendText("File production name ok -> " + sProductName + " == " +
-                                (mySourceFileInfo.ProductName ?? "").Trim() + Environment.NewLine);
+                                sFileProduct + Environment.NewLine);
                     }
                     // Skipped without error when the target file does not exist, for example on a
                     // first install.
