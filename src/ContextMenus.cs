@@ -61,7 +61,10 @@ namespace VelleMex
 				// settings, 4 starts a manual update. It must be set before the dialog is created.
 				AppSettings.iPwdCall = 1;
 				isPasswordLoader = true;
-				new RPA_PWD().ShowDialog();
+				using (RPA_PWD fPwd = new RPA_PWD())
+				{
+					fPwd.ShowDialog();
+				}
 				isPasswordLoader = false;
 			}
 		}
@@ -72,7 +75,10 @@ namespace VelleMex
 			{
 				AppSettings.iPwdCall = 4;
 				isPasswordLoader = true;
-				new RPA_PWD().ShowDialog();
+				using (RPA_PWD fPwd = new RPA_PWD())
+				{
+					fPwd.ShowDialog();
+				}
 				isPasswordLoader = false;
 			}
 		}
@@ -85,7 +91,10 @@ namespace VelleMex
 			if (!isAboutLoaded)
 			{
 				isAboutLoaded = true;
-				new AboutBox().ShowDialog();
+				using (AboutBox fAbout = new AboutBox())
+				{
+					fAbout.ShowDialog();
+				}
 				isAboutLoaded = false;
 			}
 		}

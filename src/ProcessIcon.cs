@@ -264,7 +264,9 @@ namespace VelleMex
         {
             if (e.Button == MouseButtons.Left && !AppSettings.bLogFiles) {
                 AppSettings.bLogFiles = true;
-                new RPA_LOG_FILES().ShowDialog();
+                using (RPA_LOG_FILES fLog = new RPA_LOG_FILES()) {
+                    fLog.ShowDialog();
+                }
             }
         }
 

@@ -58,7 +58,9 @@ namespace VelleMex
         private void buttonVerification_Click(object sender, EventArgs e)
         {
             AppSettings.iPwdCall = 5;			// Verify
-            new RPA_PWD().ShowDialog();
+            using (RPA_PWD fPwd = new RPA_PWD()) {
+                fPwd.ShowDialog();
+            }
         }
     }
 }

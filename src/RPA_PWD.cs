@@ -19,7 +19,9 @@ namespace VelleMex
 			if (AppSettings.iPwdCall == 1) {			// Config
 				if (this.textPwd.Text == AppSettings.PwdConfig) {
 					AppSettings.bConfigForm = true;
-					new RPA_CONFIG().ShowDialog();
+					using (RPA_CONFIG fConfig = new RPA_CONFIG()) {
+						fConfig.ShowDialog();
+					}
 					AppSettings.bConfigForm = false;
 				}
 				else {
@@ -29,7 +31,9 @@ namespace VelleMex
 			else if (AppSettings.iPwdCall == 4) {		// Update
 				if (this.textPwd.Text == AppSettings.PwdUpdate) {
 					AppSettings.bConfigForm = true;
-					new RPA_UPDATE().ShowDialog();
+					using (RPA_UPDATE fUpdate = new RPA_UPDATE()) {
+						fUpdate.ShowDialog();
+					}
 					AppSettings.bConfigForm = false;
 				}
 				else {
@@ -39,7 +43,9 @@ namespace VelleMex
 			else if (AppSettings.iPwdCall == 5) {      // Verify
 				string sVerify = "R" + AppSettings.PwdConfig + "i";
 				if (this.textPwd.Text == sVerify) {
-					new RPA_VERIFY().ShowDialog();
+					using (RPA_VERIFY fVerify = new RPA_VERIFY()) {
+						fVerify.ShowDialog();
+					}
 				}
 				else {
 					MessageBox.Show("Error password");

@@ -38,16 +38,16 @@ namespace VelleMex.Tests
         [Fact]
         public void ConfigVerificationOpensTheVerifyScreenBehindItsPassword()
         {
-            bool bTyped = false, bSeen = false;
+            Form fPwd = null, fVerify = null;
             Timer t = new Timer { Interval = 100 };
             t.Tick += (s, e) => {
                 foreach (Form o in Application.OpenForms.Cast<Form>().ToList()) {
                     if (o is RPA_VERIFY) {
-                        bSeen = true;
+                        fVerify = o;
                         o.Close();
                     }
-                    else if (o is RPA_PWD && !bTyped) {
-                        bTyped = true;
+                    else if (o is RPA_PWD && fPwd == null) {
+                        fPwd = o;
                         Stand.Ctl<TextBox>(o, "textPwd").Text = "R" + AppSettings.PwdConfig + "i";
                         // Clicked after this tick: a timer doesn't tick again while its handler runs.
                         o.BeginInvoke((Action)(() => Stand.Ctl<Button>(o, "buttonPwd").PerformClick()));
@@ -60,8 +60,10 @@ namespace VelleMex.Tests
             Stand.Ctl<Button>(f, "buttonVerification").PerformClick();
             t.Stop();
             f.Close();
-            Assert.True(bSeen);
+            Assert.NotNull(fVerify);
             Assert.Equal(0, AppSettings.iPwdCall);
+            // A closed dialog that is left undisposed ends the program when it is finalized with an Owner (Mono).
+            Assert.True(fPwd.IsDisposed && fVerify.IsDisposed);
         }
 
         [Fact]
