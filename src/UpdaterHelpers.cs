@@ -1737,10 +1737,13 @@ namespace VelleMex
 
         public static void Process_Exited(string sId, string ProcessName) {
             if (sId.Length > 0) {
-                foreach (DataRow dr in ScheduleTables.ScheduleTable.Rows) {
-                    if (dr["Id"].ToString() == sId) {
-                        dr["Finished"] = System.DateTime.Now;
-                        SaveLocalSchInfo();
+                // Exit events come on pool threads: one at a time, so the last schinfo.zip written holds every Finished.
+                lock (ScheduleTables.ScheduleTable) {
+                    foreach (DataRow dr in ScheduleTables.ScheduleTable.Rows) {
+                        if (dr["Id"].ToString() == sId) {
+                            dr["Finished"] = System.DateTime.Now;
+                            SaveLocalSchInfo();
+                        }
                     }
                 }
             }

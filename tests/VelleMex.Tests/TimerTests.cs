@@ -53,7 +53,12 @@ namespace VelleMex.Tests
 
             Func<string[]> finished = () => ZipClass.UnZipFileToString(AppSettings.sStartupPath + "schinfo.zip", "sch.ini", out sMsg)
                 .Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Where(s => s.Split(';')[19] != "").Select(s => s.Split(';')[20]).ToArray();
-            Assert.True(Stand.Until(() => finished().Length == 2, 10000));
+            // The exit handlers rewrite schinfo.zip: a read that meets it deleted or half-written is "not yet".
+            Assert.True(Stand.Until(() => {
+                try { return finished().Length == 2; }
+                catch (IOException) { return false; }
+                catch (InvalidDataException) { return false; }
+            }, 10000));
             Assert.Equal(new[] { "1", "2" }, finished());
             Assert.Equal(new[] { "1", "2" }, File.ReadAllLines(Path.Combine(sDir, "marks")).OrderBy(s => s));
         }
